@@ -1,0 +1,27 @@
+using System.Diagnostics;
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.CompilerServices;
+using Microsoft.Extensions.DependencyInjection;
+namespace Genie.Mediator
+{
+    [System.CodeDom.Compiler.GeneratedCode("Mediator.SourceGenerator", "2.1.0.0")]
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Diagnostics.DebuggerNonUserCode]
+    internal sealed partial class CommandClassHandlerWrapper<
+        TRequest,
+        TResponse
+    >
+        where TRequest : class, global::Mediator.ICommand<
+    TResponse
+>
+    {
+        public System.Threading.Tasks.ValueTask<TResponse> Handle(
+            TRequest request,
+            System.Threading.CancellationToken cancellationToken
+        )
+        {
+            var handler = Sp.GetRequiredService<global::Mediator.ICommandHandler<TRequest, TResponse>>();
+            return handler.Handle(request, cancellationToken);
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using System.Diagnostics;
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.CompilerServices;
+using Microsoft.Extensions.DependencyInjection;
+namespace Genie.Mediator
+{
+    [System.CodeDom.Compiler.GeneratedCode("Mediator.SourceGenerator", "2.1.0.0")]
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Diagnostics.DebuggerNonUserCode]
+    internal sealed partial class RequestClassHandlerWrapper<
+        TRequest,
+        TResponse
+    >
+        where TRequest : class, global::Mediator.IRequest<
+    TResponse
+>
+    {
+        public System.Threading.Tasks.ValueTask<TResponse> Handle(
+            TRequest request,
+            System.Threading.CancellationToken cancellationToken
+        )
+        {
+            var handler = Sp.GetRequiredService<global::Mediator.IRequestHandler<TRequest, TResponse>>();
+            return handler.Handle(request, cancellationToken);
+        }
+    }
+}

@@ -1,0 +1,82 @@
+/*
+ * Holds one broker connection with two channels, plus a signal, so they can be reused through an
+ * object pool. Configure must be awaited before the connection or channels are used. It opens the
+ * connection from the broker URI in the context, then opens both channels on it. Reset puts the
+ * signal back to unsignaled between runs.
+ */
+using Chr.Avro.Abstract;
+using Genie.Common;
+using Genie.Common.Performance;
+using Genie.Common.Types;
+using RabbitMQ.Client;
+
+namespace Genie.Web.Api.Common;
+
+/// <summary>
+/// A pooled object for a RabbitMQ pipe.
+/// </summary>
+public class RabbitMQPooledObject : GeniePooledObject
+{
+	/// <summary>
+	/// An event signaling position.
+	/// </summary>
+	public AutoResetEvent ReceiveSignal = new AutoResetEvent(true);
+
+	/// <summary>
+	/// A connection used to communicate with the RabbitMQ pipe.
+	/// </summary>
+	public IConnection Connect { get; set; }
+
+	/// <summary>
+	/// A channel used to publish messages upstream to the RabbitMQ pipe.
+	/// </summary>
+	public IChannel Ingress { get; set; }
+
+	/// <summary>
+	/// A channel to report generated events downstream to the RabbitMQ
+	/// pipe.
+	/// </summary>
+	public IChannel Events { get; set; }
+
+	/// <summary>
+	/// Indicates the current result for the operation at hand.
+	/// </summary>
+	public EventTaskJob Result { get; set; }
+
+	/// <summary>
+	/// Reset all internal objects for a new run.
+	/// </summary>
+	public void Reset()
+	{
+		ReceiveSignal.Reset();
+	}
+
+	/// <summary>
+	/// Configures the connection and channels of this pooled object from the
+	/// given context.
+	/// </summary>
+	/// <param name="schemaBuilder">The schema builder used for the messages.</param>
+	/// <param name="genieContext">The context holding the broker settings.</param>
+	public async Task Configure(SchemaBuilder schemaBuilder, GenieContext genieContext)
+	{
+		// The new event starts unsignaled, unlike the field's signaled initial value, so a waiter
+		// blocks until Set is called.
+		ReceiveSignal = new AutoResetEvent(false);
+
+		GenieContext = genieContext;
+
+		var factory = new ConnectionFactory
+		{
+			Uri = genieContext.StreamingSettings.BrokerUri,
+			AutomaticRecoveryEnabled = true,
+		};
+
+		// Both channels are created from this connection, so it must be opened first; automatic
+		// recovery lets the client reconnect after a network failure.
+		Connect = await factory.CreateConnectionAsync().ConfigureAwait(false);
+
+		Ingress = await Connect.CreateChannelAsync().ConfigureAwait(false);
+
+		Events = await Connect.CreateChannelAsync().ConfigureAwait(false);
+	}
+}

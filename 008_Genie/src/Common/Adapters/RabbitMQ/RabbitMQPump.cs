@@ -1,0 +1,72 @@
+/*
+ * Feeds deliveries from an async RabbitMQ consumer into a Dataflow buffer linked to an action
+ * block, which runs the supplied handler with at most MaxDegreeOfParallelism calls at once. Run
+ * builds the pump and starts the wiring without awaiting it. Each delivery is acknowledged as soon
+ * as the buffer accepts it, before the handler has run. Stop cancels the shared completion source,
+ * which unhooks the consumer event and completes the buffer; Completion is that same task, so it
+ * ends cancelled instead of waiting for queued messages.
+ */
+using System;
+using System.Threading;
+using System.Threading.Tasks;
+using RabbitMQ.Client.Events;
+using System.Threading.Tasks.Dataflow;
+
+namespace Genie.Common.Adapters.RabbitMQ;
+
+public sealed class RabbitMQPump<T>
+{
+    public AsyncEventingBasicConsumer MessageQueue { get; }
+    public TaskCompletionSource<bool> Stop1 { get; }
+    public Task Completion { get; }
+    public int MaxDegreeOfParallelism { get; }
+    public void Stop() { Stop1.TrySetCanceled(); }
+    public static RabbitMQPump<T> Run(AsyncEventingBasicConsumer messageQueue, Func<BasicDeliverEventArgs,
+        Task> processMessage, int maxDegreeOfParallelism, CancellationToken ct = default(CancellationToken))
+    {
+        var dataFlow = new RabbitMQPump<T>(messageQueue, maxDegreeOfParallelism, ct);
+        _ = dataFlow.Run2(processMessage, ct);
+        return dataFlow;
+    }
+    private async Task Run2(Func<BasicDeliverEventArgs, Task> processMessage, CancellationToken ct)
+    {
+        var buffer = new BufferBlock<BasicDeliverEventArgs>(
+            new DataflowBlockOptions { CancellationToken = ct });
+        var handleMessage = new ActionBlock<BasicDeliverEventArgs>(async message =>
+        {
+            await processMessage(message);
+        },
+        new ExecutionDataflowBlockOptions
+        {
+            MaxDegreeOfParallelism = MaxDegreeOfParallelism,
+            CancellationToken = ct
+        });
+        buffer.LinkTo(handleMessage);
+        AsyncEventHandler<BasicDeliverEventArgs> eventHandler2 =
+            async (sender, ea) => { if (await buffer.SendAsync(ea)) await MessageQueue.Channel.BasicAckAsync(ea.DeliveryTag, false); };
+        MessageQueue.ReceivedAsync += eventHandler2;
+        await Task.Run(async () =>
+        {
+            try
+            {
+                // Stop cancels this task, so the await throws; the catch lets the cleanup below
+                // still run.
+                await Stop1.Task;
+            }
+            catch
+            {
+                // ignored
+            }
+            MessageQueue.ReceivedAsync -= eventHandler2;
+            buffer.Complete();
+        });
+    }
+
+    RabbitMQPump(AsyncEventingBasicConsumer qos, int k, CancellationToken ct)
+    {
+        MessageQueue = qos;
+        MaxDegreeOfParallelism = k;
+        Stop1 = new TaskCompletionSource<bool>();
+        Completion = Stop1.Task;
+    }
+}

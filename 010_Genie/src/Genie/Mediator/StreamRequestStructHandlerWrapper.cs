@@ -1,0 +1,35 @@
+#pragma warning disable CS0162, CS0219
+#nullable enable
+
+using System.CodeDom.Compiler;
+using System.Diagnostics;
+using Mediator;
+
+namespace Genie.Mediator;
+
+[GeneratedCode("Mediator.SourceGenerator", "2.1.0.0")]
+[DebuggerNonUserCode]
+[DebuggerStepThrough]
+internal sealed class StreamRequestStructHandlerWrapper<TRequest, TResponse>
+    where TRequest : struct, IStreamRequest<TResponse>
+{
+    private readonly StreamHandlerDelegate<TRequest, TResponse> _rootHandler;
+
+    public StreamRequestStructHandlerWrapper(IStreamRequestHandler<TRequest, TResponse> concreteHandler, global::System.Collections.Generic.IEnumerable<IStreamPipelineBehavior<TRequest, TResponse>> pipelineBehaviours)
+    {
+        var rootHandler = new StreamHandlerDelegate<TRequest, TResponse>(concreteHandler.Handle);
+
+        foreach (var pipeline in global::System.Linq.Enumerable.Reverse(pipelineBehaviours))
+        {
+            var handlerCopy = rootHandler;
+            var pipelineCopy = pipeline;
+            rootHandler = (message, cancellationToken) =>
+                pipelineCopy.Handle(message, cancellationToken, handlerCopy);
+        }
+
+        _rootHandler = rootHandler;
+    }
+
+    public global::System.Collections.Generic.IAsyncEnumerable<TResponse> Handle(TRequest request, global::System.Threading.CancellationToken cancellationToken)
+        => this._rootHandler(request, cancellationToken); 
+}
