@@ -1,14 +1,18 @@
 /*
  * Holds one broker connection with two channels, plus a signal, so they can be reused through an
  * object pool. Configure must be awaited before the connection or channels are used. It opens the
- * connection from the broker URI in the context, then opens both channels on it. Reset puts the
+ * connection from the broker URI in the context, then opens both channels on it and consumes the
+ * back end's replies from the EventChannel queue on Events. Reset puts the
  * signal back to unsignaled between runs.
  */
 using Chr.Avro.Abstract;
 using Genie.Common;
 using Genie.Common.Performance;
 using Genie.Common.Types;
+using Genie.Common.Utils;
 using RabbitMQ.Client;
+using RabbitMQ.Client.Events;
+using System.Text;
 
 namespace Genie.Web.Api.Common;
 
@@ -78,5 +82,16 @@ public class RabbitMQPooledObject : GeniePooledObject
 		Ingress = await Connect.CreateChannelAsync().ConfigureAwait(false);
 
 		Events = await Connect.CreateChannelAsync().ConfigureAwait(false);
+
+		// The back end replies to EventChannel: each reply becomes Result and releases the waiter.
+		await Events.QueueDeclareAsync(EventChannel, durable: false, exclusive: true, autoDelete: true).ConfigureAwait(false);
+		var replies = new AsyncEventingBasicConsumer(Events);
+		replies.ReceivedAsync += (_, reply) =>
+		{
+			Result = Encoding.UTF8.GetString(reply.Body.Span).Json<EventTaskJob>();
+			ReceiveSignal.Set();
+			return Task.CompletedTask;
+		};
+		await Events.BasicConsumeAsync(EventChannel, autoAck: true, replies).ConfigureAwait(false);
 	}
 }

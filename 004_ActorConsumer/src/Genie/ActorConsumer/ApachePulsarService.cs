@@ -90,7 +90,7 @@ namespace Genie.ActorConsumer
             if (Party.IsValid(request))
             {
                 // The PartyQueue should be handling validation of EventTaskJob messages from the intermediary Pulsar topic
-                var eventTaskJob = Party.MakeEventTaskJob(context.TenantId, request.Guid, DateTime.UtcNow);
+                var eventTaskJob = Party.MakeEventTaskJob(context.TenantId, Party.GetPartyId(request), DateTime.UtcNow);
                 var messageId =
                     await avroProducer.SendAsync(
                         avroProducer.NewMessage(eventTaskJob, keyBytes: Guid.NewGuid().ToByteArray()));

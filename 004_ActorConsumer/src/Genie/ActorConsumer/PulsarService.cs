@@ -86,7 +86,7 @@ namespace Genie.ActorConsumer
             if (Party.IsValid(request))
             {
                 // The PartyQueue should be handling validation of EventTaskJob messages from the intermediary Pulsar topic
-                var eventTaskJob = Party.MakeEventTaskJob(context.TenantId, request.Guid, DateTime.UtcNow);
+                var eventTaskJob = Party.MakeEventTaskJob(context.TenantId, Party.GetPartyId(request), DateTime.UtcNow);
                 // Each work item is keyed by a fresh random GUID, so the message key never ties a
                 // job to its request.
                 var messageId =

@@ -1,3 +1,5 @@
+using Genie.Grpc;
+
 namespace Genie.Common.Types;
 
 public enum EventTaskJobStatus
@@ -38,4 +40,5 @@ public record EventTaskJob
     public EventTaskJobStatus Status { get; set; }
     public DateTime RecordDate { get; set; }
     public BaseResponse? Response { get; set; }
+    public EventTask? Task { get; set; }
 }

@@ -27,7 +27,7 @@ namespace Genie.Mediator
                 // create copies for delegate closure
                 var handlerCopy = handler;
                 var pipelineCopy = pipeline;
-                handler = (message, cancellationToken) => pipelineCopy.Handle(message, cancellationToken, handlerCopy);
+                handler = (message, cancellationToken) => pipelineCopy.Handle(message, handlerCopy, cancellationToken);
             }
 
             _rootHandler = handler;
@@ -61,7 +61,7 @@ namespace Genie.Mediator
                 // create copies for delegate closure
                 var handlerCopy = handler;
                 var pipelineCopy = pipeline;
-                handler = (message, cancellationToken) => pipelineCopy.Handle(message, cancellationToken, handlerCopy);
+                handler = (message, cancellationToken) => pipelineCopy.Handle(message, handlerCopy, cancellationToken);
             }
 
             _rootHandler = handler;
@@ -95,7 +95,7 @@ namespace Genie.Mediator
                 // create copies for delegate closure
                 var handlerCopy = handler;
                 var pipelineCopy = pipeline;
-                handler = (message, cancellationToken) => pipelineCopy.Handle(message, cancellationToken, handlerCopy);
+                handler = (message, cancellationToken) => pipelineCopy.Handle(message, handlerCopy, cancellationToken);
             }
 
             _rootHandler = handler;
@@ -248,6 +248,15 @@ namespace Genie.Mediator
             }
             ThrowArgumentNullOrInvalidMessage(message as global::Mediator.IMessage);
             return null;
+        }
+
+        /// <summary>
+        /// Create a stream of responses for a message with an unknown response type; no stream handler is registered
+        /// </summary>
+        public global::System.Collections.Generic.IAsyncEnumerable<object?> CreateStream(object message, global::System.Threading.CancellationToken cancellationToken = default)
+        {
+            ThrowArgumentNullOrInvalidMessage(message as global::Mediator.IMessage);
+            return default;
         }
 
         /// <summary>

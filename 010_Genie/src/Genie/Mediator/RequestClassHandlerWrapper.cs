@@ -24,7 +24,7 @@ internal sealed class RequestClassHandlerWrapper<TRequest, TResponse>
             var handlerCopy = rootHandler;
             var pipelineCopy = pipeline;
             rootHandler = (message, cancellationToken) =>
-                pipelineCopy.Handle(message, cancellationToken, handlerCopy);
+                pipelineCopy.Handle(message, handlerCopy, cancellationToken);
         }
 
         _rootHandler = rootHandler;

@@ -127,7 +127,7 @@ public sealed class RabbitMQPump<T>
                 {
                     // The handler is never removed in the shown code, so deliveries keep arriving
                     // after the loop exits.
-                    MessageQueue.Received += subscription;
+                    MessageQueue.ReceivedAsync += subscription;
 
                     // Leaves only once Stop has completed the task, or throws on cancellation
                     // below.

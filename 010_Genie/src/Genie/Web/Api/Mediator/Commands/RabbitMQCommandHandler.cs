@@ -34,7 +34,7 @@ public class RabbitMQCommandHandler(GenieContext genieContext) : BaseCommandHand
         // A null ReplyTo asks for no reply.
         var props = new BasicProperties() {ReplyTo = command.FireAndForget ? null : entry.EventChannel};
 
-        await entry.Ingress.BasicPublishAsync(Context.RabbitMQ.Exchange , Context.RabbitMQ.RoutingKey , props, serialized);
+        await entry.Ingress.BasicPublishAsync(Context.RabbitMQ.Exchange , Context.RabbitMQ.RoutingKey , false, props, serialized);
 
         // Blocks the thread up to 30,000 ms; fire-and-forget skips the wait and counts as on time.
         var onTime = command.FireAndForget || entry.ReceiveSignal.WaitOne(30_000);
@@ -45,7 +45,7 @@ public class RabbitMQCommandHandler(GenieContext genieContext) : BaseCommandHand
             return await Task.FromResult(Unit.Value);
 
         // An error result is reported before a timeout.
-        if (entry.Result?.Status == EventTaskJobStatus.Error)
+        if (entry.Result?.Status == EventTaskJobStatus.Errored)
             throw new Exception("Actor Error: " + entry.Result?.Exception);
         if (!onTime)
             throw new Exception("No Response from server............................................");
