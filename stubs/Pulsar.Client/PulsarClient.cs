@@ -60,7 +60,12 @@ namespace Pulsar.Client.Api
 
         public ConsumerBuilder SubscriptionName(string name) { subscription = name; return this; }
 
-        public Task<Consumer> SubscribeAsync() => Task.FromResult(new Consumer(http, topic, subscription));
+        public async Task<Consumer> SubscribeAsync()
+        {
+            using var response = await http.PostAsync($"topics/{Uri.EscapeDataString(topic)}/subscriptions/{Uri.EscapeDataString(subscription)}", null);
+            response.EnsureSuccessStatusCode();
+            return new Consumer(http, topic, subscription);
+        }
     }
 
     /// <summary>

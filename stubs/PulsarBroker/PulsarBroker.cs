@@ -32,6 +32,10 @@ public static class PulsarBroker
                 return (messages.Count - 1).ToString();
             }
         });
+        app.MapPost("topics/{topic}/subscriptions/{subscription}", (string topic, string subscription) =>
+        {
+            lock (topics) cursors.TryAdd((topic, subscription), 0);
+        });
         app.MapPost("topics/{topic}/subscriptions/{subscription}/next", (string topic, string subscription, HttpResponse response) =>
         {
             lock (topics)

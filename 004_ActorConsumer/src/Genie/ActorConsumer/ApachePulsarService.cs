@@ -56,10 +56,6 @@ namespace Genie.ActorConsumer
         public static async Task Pulsar(GenieContext context, ILogger logger)
         {
             var cts = new CancellationTokenSource();
-            // The token is cancelled 100 ms after it is created, and it is created before the
-            // client and consumer are built. Setup time therefore uses up part of the window that
-            // the single receive below has.
-            cts.CancelAfter(100);
 
             var consumerConfig = context.ConfigConsumerPulsar();
             var controlClient = new Control.ControlClient(context.ControlChannel);
@@ -76,6 +72,7 @@ namespace Genie.ActorConsumer
                     .SubscriptionName(consumerConfig.Core.ConsumerName)
                     .SubscribeAsync();
 
+            cts.CancelAfter(100);
             var message = await consumer.ReceiveAsync(cts.Token);
 
             var request = PartyRequest.Parser.ParseFrom(message.Data);

@@ -53,9 +53,6 @@ namespace Genie.ActorConsumer
         public static async Task Pulsar(GenieContext context, ILogger logger)
         {
             var cts = new CancellationTokenSource();
-            // The 100 ms limit covers client and consumer setup as well as the receive, because
-            // the timer starts here.
-            cts.CancelAfter(100);
 
             var consumerConfig = context.ConfigConsumerPulsar();
 
@@ -70,6 +67,7 @@ namespace Genie.ActorConsumer
                     .SubscriptionName(consumerConfig.Core.ConsumerName)
                     .SubscribeAsync();
 
+            cts.CancelAfter(100);
             var message = await consumer.ReceiveAsync(cts.Token);
 
             var request = PartyRequest.Parser.ParseFrom(message.Data);
