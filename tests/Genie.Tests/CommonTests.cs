@@ -21,22 +21,26 @@ public class CommonTests
         var consumer = new AsyncEventingBasicConsumer(channel);
         var received = new List<string>();
         var all = new TaskCompletionSource();
-        RabbitMQPump<string>.Run(consumer, message =>
+        var bodies = Enumerable.Range(1, 9).Select(i => $"m{i}").ToArray();
+        RabbitMQPump<string>.Run(consumer, async message =>
         {
+            await Task.Delay(50);
             lock (received)
             {
                 received.Add(GenieEncoding.UTF8.GetString(message.Body.Span));
-                if (received.Count == 3) all.TrySetResult();
+                if (received.Count == bodies.Length) all.TrySetResult();
             }
-            return Task.CompletedTask;
         }, 2);
         await channel.BasicConsumeAsync(queue, autoAck: true, consumer);
 
-        foreach (var body in new[] { "a", "b", "c" })
+        foreach (var body in bodies)
+        {
             await channel.BasicPublishAsync("", queue, GenieEncoding.UTF8.GetBytes(body));
+            await Task.Delay(5);
+        }
 
         await all.Task.WaitAsync(TimeSpan.FromSeconds(10));
-        Assert.Equal(["a", "b", "c"], received.Order());
+        Assert.Equal(bodies.Order(), received.Order());
         Assert.Throws<ArgumentOutOfRangeException>(() => RabbitMQPump<string>.Run(consumer, _ => Task.CompletedTask, 0));
     }
 

@@ -118,9 +118,13 @@ public sealed class RabbitMQPump<T>
                 AsyncEventHandler<BasicDeliverEventArgs> subscription = async (object sender, BasicDeliverEventArgs ea) =>
                 {
                     WaitHandle.Set();
+                    // The client lends ea.Body only while this handler runs, so the buffer takes a
+                    // delivery that owns a copy of it.
+                    var delivery = new BasicDeliverEventArgs(ea.ConsumerTag, ea.DeliveryTag, ea.Redelivered,
+                        ea.Exchange, ea.RoutingKey, ea.BasicProperties, ea.Body.ToArray(), ea.CancellationToken);
                     // SendAsync waits while the buffer is full, which holds up the Received
                     // handler and gives back-pressure towards the broker.
-                    await buffer.SendAsync(ea, ct).ConfigureAwait(false);
+                    await buffer.SendAsync(delivery, ct).ConfigureAwait(false);
                 };
 
                 try
