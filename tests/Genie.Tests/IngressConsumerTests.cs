@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.Text.Json;
 using Chr.Avro.Serialization;
 using Genie.Common;
@@ -46,7 +47,18 @@ public class IngressConsumerTests
     }
 
     /// <summary>
-    /// Sends the job twice through the program's consumers: stored on the first delivery, skipped on the repeat.
+    /// The jobs queue's row of rabbitmqctl: its name and how many deliveries wait for an ack.
+    /// </summary>
+    private static async Task<string> Unacknowledged()
+    {
+        using var ctl = Process.Start(new ProcessStartInfo("rabbitmqctl", ["-q", "list_queues", "name", "messages_unacknowledged"]) { RedirectStandardOutput = true })!;
+        var rows = (await ctl.StandardOutput.ReadToEndAsync()).Split('\n');
+        return rows.Single(row => row.StartsWith(QueueStatic.Jobs + "\t"));
+    }
+
+    /// <summary>
+    /// Sends the job twice through the program's consumers: stored on the first delivery, skipped on the repeat,
+    /// and both deliveries acknowledged.
     /// </summary>
     private static async Task SavedOnce(string type, EventTaskJob job, byte[] body)
     {
@@ -60,6 +72,7 @@ public class IngressConsumerTests
         await Publish(type, id, body);
         await Task.Delay(2000);
         Assert.Equal(1, await Stored(id));
+        Assert.Equal(QueueStatic.Jobs + "\t0", await Unacknowledged());
     }
 
     [Fact]

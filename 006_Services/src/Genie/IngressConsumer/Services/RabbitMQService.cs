@@ -21,6 +21,9 @@ namespace Genie.IngressConsumer.Services
 {
     public class RabbitMQService
     {
+        // The connection of the consumers that the last call to Channels opened.
+        private static IConnection? consuming;
+
         /// <summary>
         /// Never completes: the loop below has no exit.
         /// </summary>
@@ -45,7 +48,8 @@ namespace Genie.IngressConsumer.Services
 
                 // 10 * 60 is 600 seconds. With a 60-second delay, an Updated value set at 0 s is
                 // first seen as stale at the check at 660 s, because 600 is not greater than 600.
-                // Every later check that still finds it stale starts another set of consumers.
+                // Every later check that still finds it stale starts another set of consumers,
+                // which replaces the set before it.
                 if (updatedSeconds > (10 * 60))
                 {
                     _ = RabbitMq(context);
@@ -103,6 +107,12 @@ namespace Genie.IngressConsumer.Services
             await channel3!.ExchangeDeclareAsync(exchange: QueueStatic.Exchange, type: ExchangeType.Topic, durable: true);
             await channel3!.QueueBindAsync(queue: QueueStatic.Jobs, exchange: QueueStatic.Exchange, routingKey: "#");
 
+            // Nothing uses the second connection; the consumers of an earlier call are closed with
+            // their connection, so a restart replaces them.
+            await connection.CloseAsync();
+            await (consuming?.CloseAsync() ?? Task.CompletedTask);
+            consuming = publishedConnection;
+
             return (channel, channel3);
         }
 
@@ -136,15 +146,18 @@ namespace Genie.IngressConsumer.Services
 
                             await context.Save(timerService, evt);
                         }
+
+                        await ((AsyncEventingBasicConsumer)sender!).Channel.BasicAckAsync(message.DeliveryTag, multiple: false);
                     }
                     else if (type.Equals(ContentType.AvroBinary.Type))
                     {
                         if (serializer == null)
                         {
-                            serializer = new BinarySerializer<EventTaskJob>();
+                            var built = new BinarySerializer<EventTaskJob>();
                             // The schema path is relative to the process's working directory.
                             using var st = File.OpenRead("Avro/EventTaskJob.avsc");
-                            serializer.Initialize(st);
+                            built.Initialize(st);
+                            serializer = built;
                         }
 
                         // A new database context is created for each Avro message and disposed
@@ -153,16 +166,16 @@ namespace Genie.IngressConsumer.Services
 
                         EventTaskJob evt = serializer.Deserialize(message.Body)!;
 
-                        // The ack is sent before the presence check and the save, so a failure
-                        // after this point does not lead to redelivery.
-                        await ((AsyncEventingBasicConsumer)sender!).Channel.BasicAckAsync(message.DeliveryTag, multiple: false);
-
                         bool isPresent = await context2.IsJobPresent(timerService, id);
 
                         if (isPresent == false)
                         {
                             await context.Save(timerService, evt);
                         }
+
+                        // The ack follows the presence check and the save, so a failure before
+                        // this point leaves the message to be redelivered.
+                        await ((AsyncEventingBasicConsumer)sender!).Channel.BasicAckAsync(message.DeliveryTag, multiple: false);
                     }
                 };
 

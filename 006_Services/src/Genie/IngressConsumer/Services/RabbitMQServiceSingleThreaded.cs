@@ -22,6 +22,9 @@ namespace Genie.IngressConsumer.Services
 {
     public class RabbitMQServiceSingleThreaded
     {
+        // The connection of the consumers that the last call to RabbitMq started.
+        private static IConnection? consuming;
+
         /// <summary>
         /// Never completes, and it starts no consumer before its first stale check.
         /// </summary>
@@ -40,7 +43,7 @@ namespace Genie.IngressConsumer.Services
 
                 // This is 600 seconds. Because Updated is set at startup, the first call happens
                 // at the 660-second check, and each later check that still finds it stale calls
-                // RabbitMq again.
+                // RabbitMq again, which closes the consumers of the call before.
                 if (updatedSeconds > (10 * 60))
                 {
                     _ = RabbitMq(context);
@@ -103,6 +106,10 @@ namespace Genie.IngressConsumer.Services
             {
                 var (connection, channel, channel2) = await Channels();
 
+                // A later stale check replaces the consumers started before it instead of adding to them.
+                await (consuming?.CloseAsync() ?? Task.CompletedTask);
+                consuming = connection;
+
                 var timerService = new CounterConsoleLogger();
 
                 // Both consumers share this serializer, which is created when the first Avro
@@ -121,22 +128,25 @@ namespace Genie.IngressConsumer.Services
                         string body = Encoding.UTF8.GetString(message.Body.ToArray());
                         
                         // Result blocks on the presence check, and Wait below blocks on the save,
-                        // so the JSON work finishes before the handler's task completes.
+                        // so the JSON work finishes before the message is acknowledged.
                         if (context.IsJobPresent(timerService, id).Result == false)
                         {
                             EventTaskJob evt = evt = body.Json<EventTaskJob>()!;
 
                             context.Save(timerService, evt).Wait();
                         }
+
+                        await ((AsyncEventingBasicConsumer)sender!).Channel.BasicAckAsync(message.DeliveryTag, multiple: false);
                     }
                     else if (type.Equals(ContentType.AvroBinary.Type))
                     {
                         if (serializer == null)
                         {
-                            serializer = new BinarySerializer<EventTaskJob>();
+                            var built = new BinarySerializer<EventTaskJob>();
                             // The schema path is relative to the working directory.
                             using var st = File.OpenRead("Avro/EventTaskJob.avsc");
-                            serializer.Initialize(st);
+                            built.Initialize(st);
+                            serializer = built;
                         }
 
                         // A new database context is created for each Avro message and disposed
