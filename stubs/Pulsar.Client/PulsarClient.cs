@@ -87,6 +87,12 @@ namespace Pulsar.Client.Api
                 await Task.Delay(10, token);
             }
         }
+
+        public async Task AcknowledgeAsync(MessageId messageId)
+        {
+            using var response = await http.PostAsync($"topics/{Uri.EscapeDataString(topic)}/subscriptions/{Uri.EscapeDataString(subscription)}/acks/{messageId.Index}", null);
+            response.EnsureSuccessStatusCode();
+        }
     }
 
     public class ProducerBuilder<T>(HttpClient http, AvroSchema<T> schema)

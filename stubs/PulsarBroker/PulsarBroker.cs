@@ -1,6 +1,7 @@
 // Stand-in Pulsar broker (no Pulsar broker can be had here): keeps each topic's messages in memory
 // and hands every subscription the messages it has not had yet, over HTTP at the service URL that
-// the Pulsar.Client replacement in stubs/Pulsar.Client calls.
+// the Pulsar.Client replacement in stubs/Pulsar.Client calls. A consumer that subscribes again gets
+// the messages its subscription has not acknowledged once more.
 // "put TOPIC [invalid]" puts a party request on a topic; "read TOPIC" prints the jobs a topic holds.
 using Genie.Common;
 using Genie.Common.Utils;
@@ -18,6 +19,7 @@ public static class PulsarBroker
     {
         var topics = new Dictionary<string, List<Entry>>();
         var cursors = new Dictionary<(string, string), int>();
+        var acks = new Dictionary<(string, string), HashSet<int>>();
         var builder = WebApplication.CreateBuilder();
         builder.WebHost.UseUrls(url);
         var app = builder.Build();
@@ -34,13 +36,22 @@ public static class PulsarBroker
         });
         app.MapPost("topics/{topic}/subscriptions/{subscription}", (string topic, string subscription) =>
         {
-            lock (topics) cursors.TryAdd((topic, subscription), 0);
+            lock (topics)
+            {
+                var acked = acks.TryGetValue((topic, subscription), out var set) ? set : acks[(topic, subscription)] = [];
+                cursors[(topic, subscription)] = Enumerable.Range(0, int.MaxValue).First(index => !acked.Contains(index));
+            }
+        });
+        app.MapPost("topics/{topic}/subscriptions/{subscription}/acks/{index:int}", (string topic, string subscription, int index) =>
+        {
+            lock (topics) acks[(topic, subscription)].Add(index);
         });
         app.MapPost("topics/{topic}/subscriptions/{subscription}/next", (string topic, string subscription, HttpResponse response) =>
         {
             lock (topics)
             {
                 var index = cursors.GetValueOrDefault((topic, subscription));
+                while (acks.TryGetValue((topic, subscription), out var acked) && acked.Contains(index)) index++;
                 if (!topics.TryGetValue(topic, out var messages) || index >= messages.Count)
                     return Results.NoContent();
                 cursors[(topic, subscription)] = index + 1;

@@ -105,6 +105,8 @@ namespace Genie.ActorConsumer
                 var ack =
                     await controlClient.AckMessageAsync(new AckMessageRequest(context.SubscriptionId, AkkaHelper.BytesToHex(message.Data)));
             }
+
+            await consumer.AcknowledgeAsync(message.MessageId);
         }
     }
 }

@@ -2,8 +2,8 @@
  * Consumes party requests from a Kafka topic in a loop. For each request it builds an event task
  * job, Avro-encodes it, produces it to a fixed downstream topic and then commits the consumed
  * offset. Unlike the Pulsar paths there is no validity check, and the job id comes from
- * Party.GetPartyId. Main takes its consumer config from the context and waits for a key press
- * before awaiting the loop.
+ * Party.GetPartyId. Main takes its consumer config from the context, runs the loop on the thread
+ * pool and, at a key press, cancels it and awaits its end.
  */
 using System;
 using System.Threading;
@@ -30,13 +30,15 @@ namespace Genie.ActorConsumer
 
             using var lf = LoggingHelper.getLoggerFactory();
             var logger = LoggingHelper.getLogger<KafkaService>(lf);
+            using var quit = new CancellationTokenSource();
             var tasks = new[]
             {
-                KafkaService.Kafka(context.UConsumerConfig.pc, context, logger)
+                Task.Run(() => KafkaService.Kafka(context.UConsumerConfig.pc, context, logger, quit.Token))
             };
 
             Console.WriteLine("Press any key to quit...");
             Console.ReadKey();
+            quit.Cancel();
 
             await Task.WhenAny(tasks);
         }
@@ -50,7 +52,7 @@ namespace Genie.ActorConsumer
             return context;
         }
 
-        public static async Task Kafka(ConsumerConfig config, GenieContext context, ILogger logger)
+        public static async Task Kafka(ConsumerConfig config, GenieContext context, ILogger logger, CancellationToken cancellationToken = default)
         {
             // The registry settings come from a nested pair: the key is the URL, and the value
             // holds the user and password, joined as "user:password" for basic auth.
@@ -62,15 +64,15 @@ namespace Genie.ActorConsumer
             };
             var sr = new CachedSchemaRegistryClient(crs);
 
-            var cts = new CancellationTokenSource();
+            var cts = CancellationTokenSource.CreateLinkedTokenSource(cancellationToken);
             using var consumer = new ConsumerBuilder<string, byte[]>(config).Build();
 
             try
             {
                 consumer.Subscribe(context.Consumer.Topic);
-                // Nothing cancels cts inside the loop, so it runs until Consume throws. Only
-                // OperationCanceledException is swallowed; any other error leaves the method, and
-                // the using declaration disposes the consumer.
+                // Nothing cancels cts inside the loop, so it runs until the caller's token is
+                // cancelled or Consume throws. Only OperationCanceledException is swallowed; any
+                // other error leaves the method, and the using declaration disposes the consumer.
                 while (!cts.Token.IsCancellationRequested)
                 {
                     var x = consumer.Consume(cts.Token);
@@ -88,7 +90,7 @@ namespace Genie.ActorConsumer
                     // Copies the context's producer settings and overrides acks, so only the
                     // partition leader has to confirm each write.
                     var producerConfig = new ProducerConfig(context.ProducerConfig) { Acks = Acks.Leader };
-                    var prod = new ProducerBuilder<string, byte[]>(producerConfig).Build();
+                    using var prod = new ProducerBuilder<string, byte[]>(producerConfig).Build();
 
                     var message = new Message<string, byte[]> { Value = final.ToArray() };
 
@@ -96,6 +98,7 @@ namespace Genie.ActorConsumer
                         "persistent.primary.dev.topics.event-task-job",
                         message
                     );
+                    prod.Flush(cts.Token);
 
                     var baseRequest = new Types.BaseRequest(
                         x.Message.Key,

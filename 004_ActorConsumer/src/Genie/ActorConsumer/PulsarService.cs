@@ -103,6 +103,8 @@ namespace Genie.ActorConsumer
             {
                 logger.LogError("INVALID");
             }
+
+            await consumer.AcknowledgeAsync(message.MessageId);
         }
     }
 }
