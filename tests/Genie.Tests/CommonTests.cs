@@ -1,11 +1,13 @@
 using Genie.Common.Adapters.RabbitMQ;
 using Genie.Common.Performance;
+using Genie.Common.Settings;
 using Genie.Common.Types;
 using Genie.Common.Utils;
 using NetTopologySuite.Features;
 using NetTopologySuite.Geometries;
 using RabbitMQ.Client;
 using RabbitMQ.Client.Events;
+using RabbitMQ.Client.Exceptions;
 using Xunit;
 
 namespace Genie.Tests;
@@ -15,7 +17,7 @@ public class CommonTests
     [Fact]
     public async Task PumpHandsEachDeliveryToTheHandler()
     {
-        await using var connection = await new ConnectionFactory { Uri = new Uri(GenieEnvironment.Get(EnvironmentVariable.RabbitMqPublished)) }.CreateConnectionAsync();
+        await using var connection = await RabbitUtils.GetConnection(new RabbitMQSettings("", "", "", "guest", "guest", "/", "localhost"), true);
         await using var channel = await connection.CreateChannelAsync();
         var queue = (await channel.QueueDeclareAsync()).QueueName;
         var consumer = new AsyncEventingBasicConsumer(channel);
@@ -42,6 +44,8 @@ public class CommonTests
         await all.Task.WaitAsync(TimeSpan.FromSeconds(10));
         Assert.Equal(bodies.Order(), received.Order());
         Assert.Throws<ArgumentOutOfRangeException>(() => RabbitMQPump<string>.Run(consumer, _ => Task.CompletedTask, 0));
+        var elsewhere = await RabbitUtils.GetConnection(new RabbitMQSettings("", "", "", "guest", "guest", "no-such-vhost", "localhost"), true);
+        await Assert.ThrowsAnyAsync<OperationInterruptedException>(() => elsewhere.CreateChannelAsync());
     }
 
     [Fact]
@@ -67,5 +71,11 @@ public class CommonTests
 
         policy.Return(first);
         await second.WaitAsync(TimeSpan.FromSeconds(5));
+
+        var third = Task.Run(policy.Create);
+        await Task.Delay(300);
+        Assert.False(third.IsCompleted);
+        policy.Return(await second);
+        await third.WaitAsync(TimeSpan.FromSeconds(5));
     }
 }

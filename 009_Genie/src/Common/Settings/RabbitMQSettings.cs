@@ -1,7 +1,7 @@
 namespace Genie.Common.Settings;
 
 /// <summary>
-/// Immutable broker settings. The shown connection code uses only Host, User and Pass.
+/// Immutable broker settings. The shown connection code uses only Host, User, Pass and Vhost.
 /// </summary>
 public class RabbitMQSettings
 {

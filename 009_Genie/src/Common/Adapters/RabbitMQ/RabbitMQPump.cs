@@ -129,8 +129,8 @@ public sealed class RabbitMQPump<T>
 
                 try
                 {
-                    // The handler is never removed in the shown code, so deliveries keep arriving
-                    // after the loop exits.
+                    // The handler is removed in finally, so no delivery reaches the pump after the
+                    // loop exits.
                     MessageQueue.ReceivedAsync += subscription;
 
                     // Leaves only once Stop has completed the task, or throws on cancellation
@@ -145,6 +145,7 @@ public sealed class RabbitMQPump<T>
                 {
                     // Completing the buffer in finally lets the consumer drain what was queued and
                     // finish, whether the loop stopped or threw.
+                    MessageQueue.ReceivedAsync -= subscription;
                     buffer.Complete();
                     await Task.CompletedTask;
                 }

@@ -11,8 +11,8 @@ public class RabbitUtils
     public static async Task<IConnection> GetConnection(RabbitMQSettings settings, bool isAsync)
     {
         // User name and password are escaped so reserved characters stay valid in the URI; null
-        // becomes empty. The port is always 5672 and Vhost is not used.
-        var factory = new ConnectionFactory { Uri = new Uri($"amqp://{Uri.EscapeDataString(settings.User ?? string.Empty)}:{Uri.EscapeDataString(settings.Pass ?? string.Empty)}@{settings.Host}:5672/") };
+        // becomes empty, and so is Vhost, which an empty path leaves at the default. The port is always 5672.
+        var factory = new ConnectionFactory { Uri = new Uri($"amqp://{Uri.EscapeDataString(settings.User ?? string.Empty)}:{Uri.EscapeDataString(settings.Pass ?? string.Empty)}@{settings.Host}:5672/{Uri.EscapeDataString(settings.Vhost ?? string.Empty)}") };
         return await factory.CreateConnectionAsync();
     }
 }
