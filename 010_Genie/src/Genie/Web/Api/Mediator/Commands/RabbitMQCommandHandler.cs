@@ -24,29 +24,41 @@ public class RabbitMQCommandHandler(GenieContext genieContext) : BaseCommandHand
         var message = MockPartyCreator.GetParty();
 
         var entry = command.GeniePool.Get();
-        // Counter counts completed uses, so zero means this pooled entry still needs its one-time
-        // configuration.
-        if (entry.Counter == 0)
-            await entry.Configure(command.SchemaBuilder, Context);
+        bool onTime;
+        EventTaskJob? result;
+        try
+        {
+            // Counter counts completed uses, so zero means this pooled entry still needs its one-time
+            // configuration.
+            if (entry.Counter == 0)
+                await entry.Configure(command.SchemaBuilder, Context);
 
-        var serialized = Any.Pack(message).ToByteArray();
+            var serialized = Any.Pack(message).ToByteArray();
 
-        // A null ReplyTo asks for no reply.
-        var props = new BasicProperties() {ReplyTo = command.FireAndForget ? null : entry.EventChannel};
+            // A null ReplyTo asks for no reply.
+            var props = new BasicProperties() {ReplyTo = command.FireAndForget ? null : entry.EventChannel};
 
-        await entry.Ingress.BasicPublishAsync(Context.RabbitMQ.Exchange , Context.RabbitMQ.RoutingKey , false, props, serialized);
+            // A reply that came after an earlier request's wait must not release this one.
+            entry.Reset();
+            await entry.Ingress.BasicPublishAsync(Context.RabbitMQ.Exchange , Context.RabbitMQ.RoutingKey , false, props, serialized);
 
-        // Blocks the thread up to 30,000 ms; fire-and-forget skips the wait and counts as on time.
-        var onTime = command.FireAndForget || entry.ReceiveSignal.WaitOne(30_000);
-        entry.Counter++;
-        command.GeniePool.Return(entry);
+            // Blocks the thread up to 30,000 ms; fire-and-forget skips the wait and counts as on time.
+            onTime = command.FireAndForget || entry.ReceiveSignal.WaitOne(30_000);
+            entry.Counter++;
+            // Read before the entry goes back to the pool, where another request may overwrite it.
+            result = entry.Result;
+        }
+        finally
+        {
+            command.GeniePool.Return(entry);
+        }
 
         if (command.FireAndForget)
             return await Task.FromResult(Unit.Value);
 
         // An error result is reported before a timeout.
-        if (entry.Result?.Status == EventTaskJobStatus.Errored)
-            throw new Exception("Actor Error: " + entry.Result?.Exception);
+        if (result?.Status == EventTaskJobStatus.Errored)
+            throw new Exception("Actor Error: " + result?.Exception);
         if (!onTime)
             throw new Exception("No Response from server............................................");
 
