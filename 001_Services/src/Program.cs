@@ -17,8 +17,8 @@ using RabbitMQ.Client.Events;
 CreateConnection();
 
 // The delay loop never finishes, so the process ends only when the consumer task completes or
-// faults; WhenAny does not rethrow that fault.
-await Task.WhenAny(
+// faults; awaiting the task that WhenAny returns rethrows that fault.
+await await Task.WhenAny(
     Task.Run(async () =>
     {
         while (true)

@@ -51,9 +51,9 @@ public class RabbitMQCommandHandler : BaseCommandHandler, IRequestHandler<Rabbit
 				var pooledObject = pool.Get();
 
 				var partys = Party.MakePartyAsPayload();
-				// The post-increment passes the current Party.TotalMade count to Create and then
-				// raises the static counter, so the first batch gets 0 and the next gets 1.
-				var payload = Payload<AddPayload>.Create(partys, (uint)GenieContext.PayloadSettings.NumberOfSamples, Party.TotalMade++);
+				// The atomic increment passes the current Party.TotalMade count to Create and raises
+				// the static counter, so the first batch gets 0 and the next gets 1 on any thread.
+				var payload = Payload<AddPayload>.Create(partys, (uint)GenieContext.PayloadSettings.NumberOfSamples, Interlocked.Increment(ref Party.TotalMade) - 1);
 				pool.Return(pooledObject);
 			}
 		}

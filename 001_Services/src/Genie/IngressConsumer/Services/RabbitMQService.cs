@@ -94,10 +94,24 @@ public class RabbitMQService
             using var streamBuffer = new RecyclableMemoryStream(context.MemoryStreamManager);
             await streamBuffer.WriteAsync(message.Body.ToArray());
             streamBuffer.Position = 0;
-            var body = serializer.Deserialize(streamBuffer.GetBuffer());
-            // The decoded job is used only to read this flag.
+            EventTaskJob body;
+            try
+            {
+                body = serializer.Deserialize(streamBuffer.GetBuffer());
+            }
+            catch
+            {
+                // A body that does not decode never will, so it is rejected instead of redelivered.
+                await channels.Item1.BasicRejectAsync(message.DeliveryTag, false);
+                throw;
+            }
+            // The decoded job is used only to read this flag; a job without it is acknowledged and
+            // dropped.
             if (!body.DEBUG_RabbitMQ)
+            {
+                await channels.Item1.BasicAckAsync(message.DeliveryTag, false);
                 return;
+            }
             
             // The original message bytes are forwarded unchanged, not a re-encoded object.
             await channels.Item2.BasicPublishAsync(

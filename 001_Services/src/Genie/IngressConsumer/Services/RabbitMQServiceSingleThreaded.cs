@@ -1,10 +1,11 @@
 /*
  * Filters and forwards event jobs like the concurrent consumer, but handles deliveries one at a
- * time in a single loop. The consumer callback only stores the latest delivery in a shared
- * variable and signals a wait handle. The loop then wakes, counts and decodes the delivery, and
+ * time in a single loop. The consumer callback only queues a copy of each delivery's body and
+ * signals a semaphore. The loop then wakes, counts and decodes the body, and
  * republishes the bytes of jobs flagged for debugging to the task-creation exchange. Channels here
  * also returns the connection, so the event channel is Item2 and the publishing channel is Item3.
  */
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Text.Json;
 using System.Threading;
@@ -74,18 +75,18 @@ public class RabbitMQServiceSingleThreaded
         var timerService = new CounterConsoleLogger(context, "IngressConsumer.EventNotPassingFilter", IConfigHelper.GetOrThrow<int>(context.Configuration, "count-metrics-interval-ms"));
         var serializer = new BinarySerializer<EventTaskJob>();
         var channels = await Channels();
-        // Shared between the callback and the loop; after waking, the loop reads the delivery that
-        // was stored most recently.
-        BasicDeliverEventArgs message = null;
-        // Starts unsignalled; each Set releases one WaitOne and then resets itself.
-        var WaitHandle = new AutoResetEvent(false);
+        // Shared between the callback and the loop; each delivery's body is copied in, because the
+        // client lends it only while the callback runs, and the loop takes them in order.
+        var messages = new ConcurrentQueue<byte[]>();
+        // Starts at zero; each Release lets one Wait through, so no delivery's signal is lost.
+        var WaitHandle = new SemaphoreSlim(0);
         
         // Does no processing itself, so the callback returns at once and all the work happens in
         // the loop below.
         async Task Message(object sender, BasicDeliverEventArgs ea)
         {
-            message = ea;
-            WaitHandle.Set();
+            messages.Enqueue(ea.Body.ToArray());
+            WaitHandle.Release();
         }
 
         context.GetVariable(context.ContextId, "RabbitMq.Pumps.EventJobs", out List<RabbitMQPump<byte[]>> pump_list);
@@ -108,10 +109,11 @@ public class RabbitMQServiceSingleThreaded
         while (true)
         {
             // Blocks the current thread until the callback signals a new delivery.
-            WaitHandle.WaitOne();
+            WaitHandle.Wait();
+            messages.TryDequeue(out var message);
             timerService.IncrementCount();
             var streamBuffer = new RecyclableMemoryStream(context.MemoryStreamManager); 
-            await streamBuffer.WriteAsync(message.Body.ToArray()); 
+            await streamBuffer.WriteAsync(message); 
             streamBuffer.Position = 0;
             var body = serializer.Deserialize(streamBuffer.GetBuffer());
             // Only jobs whose decoded flag is set are forwarded; the others are counted and

@@ -38,9 +38,9 @@ public sealed class RabbitMQPump<T>
             {
                 if (!ct.CanBeCanceled || !ct.IsCancellationRequested)
                 {
-                    // Each processed message registers this callback, so a later cancellation of
-                    // ct also raises the stop signal.
-                    ct.Register(() => RabbitMQPump<T>.Stop(pump));
+                    // Each processed message registers this callback while it runs, so a
+                    // cancellation of ct meanwhile also raises the stop signal.
+                    using var registration = ct.Register(() => RabbitMQPump<T>.Stop(pump));
 
                     // Messages already queued when stop is raised are discarded without reaching
                     // processMessage.

@@ -3,8 +3,8 @@
  * block, which runs the supplied handler with at most MaxDegreeOfParallelism calls at once. Run
  * builds the pump and starts the wiring without awaiting it. Each delivery is acknowledged as soon
  * as the buffer accepts it, before the handler has run. Stop cancels the shared completion source,
- * which unhooks the consumer event and completes the buffer; Completion is that same task, so it
- * ends cancelled instead of waiting for queued messages.
+ * which unhooks the consumer event and completes the buffer; Completion ends once the action block
+ * has run the queued messages. A handler that throws faults the block, which stops the pump too.
  */
 using System;
 using System.Threading;
@@ -18,14 +18,14 @@ public sealed class RabbitMQPump<T>
 {
     public AsyncEventingBasicConsumer MessageQueue { get; }
     public TaskCompletionSource<bool> Stop1 { get; }
-    public Task Completion { get; }
+    public Task Completion { get; private set; }
     public int MaxDegreeOfParallelism { get; }
     public void Stop() { Stop1.TrySetCanceled(); }
     public static RabbitMQPump<T> Run(AsyncEventingBasicConsumer messageQueue, Func<BasicDeliverEventArgs,
         Task> processMessage, int maxDegreeOfParallelism, CancellationToken ct = default(CancellationToken))
     {
         var dataFlow = new RabbitMQPump<T>(messageQueue, maxDegreeOfParallelism, ct);
-        _ = dataFlow.Run2(processMessage, ct);
+        dataFlow.Completion = dataFlow.Run2(processMessage, ct);
         return dataFlow;
     }
     private async Task Run2(Func<BasicDeliverEventArgs, Task> processMessage, CancellationToken ct)
@@ -41,7 +41,8 @@ public sealed class RabbitMQPump<T>
             MaxDegreeOfParallelism = MaxDegreeOfParallelism,
             CancellationToken = ct
         });
-        buffer.LinkTo(handleMessage);
+        buffer.LinkTo(handleMessage, new DataflowLinkOptions { PropagateCompletion = true });
+        _ = handleMessage.Completion.ContinueWith(_ => Stop());
         AsyncEventHandler<BasicDeliverEventArgs> eventHandler2 =
             async (sender, ea) => { if (await buffer.SendAsync(ea)) await MessageQueue.Channel.BasicAckAsync(ea.DeliveryTag, false); };
         MessageQueue.ReceivedAsync += eventHandler2;
@@ -60,6 +61,7 @@ public sealed class RabbitMQPump<T>
             MessageQueue.ReceivedAsync -= eventHandler2;
             buffer.Complete();
         });
+        await handleMessage.Completion;
     }
 
     RabbitMQPump(AsyncEventingBasicConsumer qos, int k, CancellationToken ct)
@@ -67,6 +69,5 @@ public sealed class RabbitMQPump<T>
         MessageQueue = qos;
         MaxDegreeOfParallelism = k;
         Stop1 = new TaskCompletionSource<bool>();
-        Completion = Stop1.Task;
     }
 }

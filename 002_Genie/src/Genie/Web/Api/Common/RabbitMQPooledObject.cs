@@ -1,7 +1,7 @@
 /*
  * Holds one request's broker connection and two channels for reuse through an object pool; Reset
- * clears the base-class signals and restarts the drain timer, and Configure opens fresh connection
- * state and declares queues.
+ * clears the base-class signals and restarts the drain timer, and Configure closes the earlier
+ * connection, opens fresh connection state and declares queues.
  */
 using Microsoft.Extensions.ObjectPool;
 
@@ -47,8 +47,9 @@ public class RabbitMQPooledObject : GeniePooledObject
             .Build<GenerateRows>()
             .As<AvroSchema>();
 
-        // Each call opens a new connection and replaces the references held from any earlier
-        // Configure.
+        // Each call closes the connection of any earlier Configure, with its channels, and opens a
+        // new one in its place.
+        if (Connect is not null) await Connect.CloseAsync();
         Connect = await GenieContext.ConnectionFactory.CreateConnectionAsync();
         Ingress = await Connect.CreateChannelAsync();
         Events = await Connect.CreateChannelAsync();

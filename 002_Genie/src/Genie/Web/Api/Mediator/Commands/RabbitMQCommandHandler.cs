@@ -1,7 +1,7 @@
 /*
  * Takes a pooled broker object, resets and configures it, publishes one benchmark request with a
- * fresh id, waits up to three seconds for completion (then for the error signal), and returns the
- * object to the pool.
+ * fresh id, waits up to three seconds for completion (then as long for the error signal), and
+ * returns the object to the pool, also when a step throws.
  */
 using Genie.Common;
 using Genie.Common.Functional;
@@ -26,34 +26,39 @@ public class RabbitMQCommandHandler() : BaseCommandHandler, IRequestHandler<Rabb
         // timer before Configure sets it up again.
         var pool = command.GeniePool.Get();
 
-        // set some context (signals, etc.)
-        pool.Reset();
-        await pool.Configure(command.SchemaBuilder, genieContext);
-
-        // Create request
-        var request = new PartyBenchmarkRequest
+        try
         {
-            PartyId = Guid.NewGuid().ToString()
-        };
+            // set some context (signals, etc.)
+            pool.Reset();
+            await pool.Configure(command.SchemaBuilder, genieContext);
 
-        // Create batch work item
-        var batch = new EventTaskJob(request);
+            // Create request
+            var request = new PartyBenchmarkRequest
+            {
+                PartyId = Guid.NewGuid().ToString()
+            };
 
-        // Run work through pipeline (we'll measure x of these)
-        Log.LogTrace("Starting rabbit pipeline");
-        var messageId = await batch.Publish(pool, command.FireAndForget);
-        Log.LogTrace($"Sent com.valtetor.DevCommitLookup: {{messageId:{pool}}}", messageId);
+            // Create batch work item
+            var batch = new EventTaskJob(request);
 
-        // Get the result
-        var result = batch.Completion.Wait(3000);
-        // On timeout, blocks until the pool object's error signal is set before the object goes
-        // back to the pool.
-        if (!result)
-        {
-            pool.ErrorSignal.WaitOne();
+            // Run work through pipeline (we'll measure x of these)
+            Log.LogTrace("Starting rabbit pipeline");
+            var messageId = await batch.Publish(pool, command.FireAndForget);
+            Log.LogTrace($"Sent com.valtetor.DevCommitLookup: {{messageId:{pool}}}", messageId);
+
+            // Get the result
+            var result = batch.Completion.Wait(3000);
+            // On timeout, waits up to three seconds more for the pool object's error signal before
+            // the object goes back to the pool.
+            if (!result)
+            {
+                pool.ErrorSignal.WaitOne(3000);
+            }
         }
-
-        command.GeniePool.Return(pool);
+        finally
+        {
+            command.GeniePool.Return(pool);
+        }
         return await Unit.Task;
     }
 }
