@@ -43,8 +43,11 @@ public sealed class RabbitMQPump<T>
         });
         buffer.LinkTo(handleMessage, new DataflowLinkOptions { PropagateCompletion = true });
         _ = handleMessage.Completion.ContinueWith(_ => Stop());
+        // The client lends ea.Body only while this handler runs, so the buffer takes a delivery that
+        // owns a copy of it.
         AsyncEventHandler<BasicDeliverEventArgs> eventHandler2 =
-            async (sender, ea) => { if (await buffer.SendAsync(ea)) await MessageQueue.Channel.BasicAckAsync(ea.DeliveryTag, false); };
+            async (sender, ea) => { if (await buffer.SendAsync(new BasicDeliverEventArgs(ea.ConsumerTag, ea.DeliveryTag, ea.Redelivered,
+                ea.Exchange, ea.RoutingKey, ea.BasicProperties, ea.Body.ToArray(), ea.CancellationToken))) await MessageQueue.Channel.BasicAckAsync(ea.DeliveryTag, false); };
         MessageQueue.ReceivedAsync += eventHandler2;
         await Task.Run(async () =>
         {
