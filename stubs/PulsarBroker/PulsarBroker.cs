@@ -36,10 +36,11 @@ public static class PulsarBroker
         });
         app.MapPost("topics/{topic}/subscriptions/{subscription}", (string topic, string subscription) =>
         {
+            // Next skips what is acknowledged, so starting over hands out the rest again.
             lock (topics)
             {
-                var acked = acks.TryGetValue((topic, subscription), out var set) ? set : acks[(topic, subscription)] = [];
-                cursors[(topic, subscription)] = Enumerable.Range(0, int.MaxValue).First(index => !acked.Contains(index));
+                acks.TryAdd((topic, subscription), []);
+                cursors[(topic, subscription)] = 0;
             }
         });
         app.MapPost("topics/{topic}/subscriptions/{subscription}/acks/{index:int}", (string topic, string subscription, int index) =>
