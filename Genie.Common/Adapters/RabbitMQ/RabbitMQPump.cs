@@ -71,7 +71,7 @@ public sealed class RabbitMQPump<T>
         );
     }
     
-    public TaskCompletionSource<bool> Stop1 => stop;
+    public TaskCompletionSource<bool> StopSignal => stop;
 
     public void Stop()
     {
@@ -135,7 +135,7 @@ public sealed class RabbitMQPump<T>
 
                     // Leaves only once Stop has completed the task, or throws on cancellation
                     // below.
-                    while (Stop1.Task.Status != TaskStatus.RanToCompletion)
+                    while (StopSignal.Task.Status != TaskStatus.RanToCompletion)
                     {
                         WaitHandle.WaitOne(30000);
                         ct.ThrowIfCancellationRequested();

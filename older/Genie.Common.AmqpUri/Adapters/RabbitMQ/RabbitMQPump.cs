@@ -17,18 +17,18 @@ namespace Genie.Common.Adapters.RabbitMQ;
 public sealed class RabbitMQPump<T>
 {
     public AsyncEventingBasicConsumer MessageQueue { get; }
-    public TaskCompletionSource<bool> Stop1 { get; }
+    public TaskCompletionSource<bool> StopSignal { get; }
     public Task Completion { get; private set; }
     public int MaxDegreeOfParallelism { get; }
-    public void Stop() { Stop1.TrySetCanceled(); }
+    public void Stop() { StopSignal.TrySetCanceled(); }
     public static RabbitMQPump<T> Run(AsyncEventingBasicConsumer messageQueue, Func<BasicDeliverEventArgs,
         Task> processMessage, int maxDegreeOfParallelism, CancellationToken ct = default(CancellationToken))
     {
         var dataFlow = new RabbitMQPump<T>(messageQueue, maxDegreeOfParallelism, ct);
-        dataFlow.Completion = dataFlow.Run2(processMessage, ct);
+        dataFlow.Completion = dataFlow.RunAsync(processMessage, ct);
         return dataFlow;
     }
-    private async Task Run2(Func<BasicDeliverEventArgs, Task> processMessage, CancellationToken ct)
+    private async Task RunAsync(Func<BasicDeliverEventArgs, Task> processMessage, CancellationToken ct)
     {
         var buffer = new BufferBlock<BasicDeliverEventArgs>(
             new DataflowBlockOptions { CancellationToken = ct });
@@ -45,32 +45,32 @@ public sealed class RabbitMQPump<T>
         _ = handleMessage.Completion.ContinueWith(_ => Stop());
         // The client lends ea.Body only while this handler runs, so the buffer takes a delivery that
         // owns a copy of it.
-        AsyncEventHandler<BasicDeliverEventArgs> eventHandler2 =
+        AsyncEventHandler<BasicDeliverEventArgs> subscription =
             async (sender, ea) => { if (await buffer.SendAsync(new BasicDeliverEventArgs(ea.ConsumerTag, ea.DeliveryTag, ea.Redelivered,
                 ea.Exchange, ea.RoutingKey, ea.BasicProperties, ea.Body.ToArray(), ea.CancellationToken))) await MessageQueue.Channel.BasicAckAsync(ea.DeliveryTag, false); };
-        MessageQueue.ReceivedAsync += eventHandler2;
+        MessageQueue.ReceivedAsync += subscription;
         await Task.Run(async () =>
         {
             try
             {
                 // Stop cancels this task, so the await throws; the catch lets the cleanup below
                 // still run.
-                await Stop1.Task;
+                await StopSignal.Task;
             }
             catch
             {
                 // ignored
             }
-            MessageQueue.ReceivedAsync -= eventHandler2;
+            MessageQueue.ReceivedAsync -= subscription;
             buffer.Complete();
         });
         await handleMessage.Completion;
     }
 
-    RabbitMQPump(AsyncEventingBasicConsumer qos, int k, CancellationToken ct)
+    RabbitMQPump(AsyncEventingBasicConsumer messageQueue, int maxDegreeOfParallelism, CancellationToken ct)
     {
-        MessageQueue = qos;
-        MaxDegreeOfParallelism = k;
-        Stop1 = new TaskCompletionSource<bool>();
+        MessageQueue = messageQueue;
+        MaxDegreeOfParallelism = maxDegreeOfParallelism;
+        StopSignal = new TaskCompletionSource<bool>();
     }
 }

@@ -44,7 +44,7 @@ public sealed class RabbitMQPump<T>
 
                     // Messages already queued when stop is raised are discarded without reaching
                     // processMessage.
-                    if (pump.Stop1.Task.IsCompleted && pump.Stop1.Task.Result) return;
+                    if (pump.StopSignal.Task.IsCompleted && pump.StopSignal.Task.Result) return;
 
                     await pump.processMessage(message).ConfigureAwait(
                         continueOnCapturedContext: false);
@@ -58,8 +58,8 @@ public sealed class RabbitMQPump<T>
 
             AsyncEventHandler<BasicDeliverEventArgs> handler = async (sender, message) =>
             {
-                if (ct.IsCancellationRequested) pump.Stop1.TrySetResult(ct.IsCancellationRequested);
-                if (!(pump.Stop1.Task.IsCompleted && pump.Stop1.Task.Result))
+                if (ct.IsCancellationRequested) pump.StopSignal.TrySetResult(ct.IsCancellationRequested);
+                if (!(pump.StopSignal.Task.IsCompleted && pump.StopSignal.Task.Result))
                     await buffer.SendAsync(message, ct);
                 await Task.Yield();
             };
@@ -109,7 +109,7 @@ public sealed class RabbitMQPump<T>
 
     public AsyncEventingBasicConsumer MessageQueue => messageQueue;
 
-    public TaskCompletionSource<bool> Stop1 => stop;
+    public TaskCompletionSource<bool> StopSignal => stop;
 
     public void Stop()
     {
