@@ -29,7 +29,7 @@ public static class QueueStatic
 
 public record ContentType(string Type)
 {
-    public static readonly ContentType JosnUtf8 = new("application/json; charset=utf-8");
+    public static readonly ContentType JsonUtf8 = new("application/json; charset=utf-8");
     public static readonly ContentType AvroBinary = new("avro/binary");
 }
 

@@ -62,7 +62,7 @@ namespace Genie.IngressConsumer.Services
         /// and declarations. Declaring the same queue, exchange and binding with the same arguments
         /// again has no further effect in RabbitMQ.
         /// </summary>
-        public static async Task<ValueTuple<IChannel, IChannel>> Channels()
+        public static async Task<(IChannel, IChannel)> Channels()
         {
             //
             // Setup RabbitMQ
@@ -126,7 +126,7 @@ namespace Genie.IngressConsumer.Services
 
                 // Both consumers' handlers share this serializer, which is built when the first
                 // Avro message arrives.
-                Chr.Avro.Serialization.BinarySerializer<EventTaskJob>? serializer = null;
+                BinarySerializer<EventTaskJob>? serializer = null;
 
                 AsyncEventHandler<BasicDeliverEventArgs> ConsumeMessages = async (object? sender, BasicDeliverEventArgs message) =>
                 {
@@ -135,14 +135,14 @@ namespace Genie.IngressConsumer.Services
 
                     string? id = GenieEncoding.UTF8.GetString((byte[])message!.BasicProperties!.Headers![QueueStatic.JobTargetGatewayId]!);
 
-                    if (type.Equals(ContentType.JosnUtf8.Type))
+                    if (type.Equals(ContentType.JsonUtf8.Type))
                     {
                         string body = Encoding.UTF8.GetString(message.Body.ToArray());
 
                         // Result blocks the delivery callback until the presence check finishes.
                         if (context.IsJobPresent(timerService, id).Result == false)
                         {
-                            EventTaskJob evt = evt = body.Json<EventTaskJob>()!;
+                            EventTaskJob evt = body.Json<EventTaskJob>()!;
 
                             await context.Save(timerService, evt);
                         }
@@ -162,11 +162,11 @@ namespace Genie.IngressConsumer.Services
 
                         // A new database context is created for each Avro message and disposed
                         // when the handler returns.
-                        using var context2 = new PostgresContext(PostgresSettingBatched.Config, context.Config.DatabaseChangeHistory);
+                        using var databaseContext = new PostgresContext(PostgresSettingBatched.Config, context.Config.DatabaseChangeHistory);
 
                         EventTaskJob evt = serializer.Deserialize(message.Body)!;
 
-                        bool isPresent = await context2.IsJobPresent(timerService, id);
+                        bool isPresent = await databaseContext.IsJobPresent(timerService, id);
 
                         if (isPresent == false)
                         {

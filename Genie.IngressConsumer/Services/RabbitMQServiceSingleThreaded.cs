@@ -55,7 +55,7 @@ namespace Genie.IngressConsumer.Services
         /// Returns the connection with two channels opened on it. Each channel declares the queue,
         /// exchange and binding on its own, with a prefetch of 999.
         /// </summary>
-        public static async Task<ValueTuple<IConnection, IChannel, IChannel>> Channels()
+        public static async Task<(IConnection, IChannel, IChannel)> Channels()
         {
             //
             // Setup RabbitMQ
@@ -84,20 +84,20 @@ namespace Genie.IngressConsumer.Services
 
             // ************************************************************
 
-            IChannel channel3 = await publishedConnection.CreateChannelAsync();
+            IChannel channel2 = await publishedConnection.CreateChannelAsync();
 
-            await channel3.BasicQosAsync(0, 999, false);
+            await channel2.BasicQosAsync(0, 999, false);
 
-            await channel3!.QueueDeclareAsync(
+            await channel2!.QueueDeclareAsync(
                 queue: QueueStatic.Jobs,
                 durable: true,
                 exclusive: false,
                 autoDelete: false);
 
-            await channel3!.ExchangeDeclareAsync(exchange: QueueStatic.Exchange, type: ExchangeType.Topic, durable: true);
-            await channel3!.QueueBindAsync(queue: QueueStatic.Jobs, exchange: QueueStatic.Exchange, routingKey: "#");
+            await channel2!.ExchangeDeclareAsync(exchange: QueueStatic.Exchange, type: ExchangeType.Topic, durable: true);
+            await channel2!.QueueBindAsync(queue: QueueStatic.Jobs, exchange: QueueStatic.Exchange, routingKey: "#");
 
-            return (publishedConnection, channel, channel3);
+            return (publishedConnection, channel, channel2);
         }
 
         public static async Task RabbitMq(GenieContext context)
@@ -114,7 +114,7 @@ namespace Genie.IngressConsumer.Services
 
                 // Both consumers share this serializer, which is created when the first Avro
                 // message arrives.
-                Chr.Avro.Serialization.BinarySerializer<EventTaskJob>? serializer = null;
+                BinarySerializer<EventTaskJob>? serializer = null;
 
                 AsyncEventHandler<BasicDeliverEventArgs> ConsumeMessages = async (object? sender, BasicDeliverEventArgs message) =>
                 {
@@ -123,7 +123,7 @@ namespace Genie.IngressConsumer.Services
 
                     string? id = GenieEncoding.UTF8.GetString((byte[])message!.BasicProperties!.Headers![QueueStatic.JobTargetGatewayId]!);
 
-                    if (type.Equals(ContentType.JosnUtf8.Type))
+                    if (type.Equals(ContentType.JsonUtf8.Type))
                     {
                         string body = Encoding.UTF8.GetString(message.Body.ToArray());
                         
@@ -131,7 +131,7 @@ namespace Genie.IngressConsumer.Services
                         // so the JSON work finishes before the message is acknowledged.
                         if (context.IsJobPresent(timerService, id).Result == false)
                         {
-                            EventTaskJob evt = evt = body.Json<EventTaskJob>()!;
+                            EventTaskJob evt = body.Json<EventTaskJob>()!;
 
                             context.Save(timerService, evt).Wait();
                         }
@@ -151,20 +151,20 @@ namespace Genie.IngressConsumer.Services
 
                         // A new database context is created for each Avro message and disposed
                         // when the handler returns.
-                        using var context2 = new PostgresContext(PostgresSettingBatched.Config, context.Config.DatabaseChangeHistory);
+                        using var databaseContext = new PostgresContext(PostgresSettingBatched.Config, context.Config.DatabaseChangeHistory);
 
                         EventTaskJob evt = serializer.Deserialize(message.Body)!;
 
                         // This presence check uses the gateway identity taken from the decoded
                         // job, not the header id read above. Its result reaches the callback as
                         // isPresent.
-                        await context2.IsJobPresent(timerService, evt.Task!.GatewayIdentity!, async isPresent =>
+                        await databaseContext.IsJobPresent(timerService, evt.Task!.GatewayIdentity!, async isPresent =>
                         {
                             if (isPresent == false)
                             {
                                 // The job is saved through the per-message context's SaveBatch
                                 // rather than through the shared context.
-                                await context2.SaveBatch(timerService, evt);
+                                await databaseContext.SaveBatch(timerService, evt);
                             }
 
                             // Inside the callback, the ack is sent only after SaveBatch has been

@@ -79,7 +79,7 @@ public class IngressConsumerTests
     public async Task JsonJobIsStoredOnce()
     {
         var job = NewJob();
-        await SavedOnce(ContentType.JosnUtf8.Type, job, GenieEncoding.UTF8.GetBytes(JsonSerializer.Serialize(job)));
+        await SavedOnce(ContentType.JsonUtf8.Type, job, GenieEncoding.UTF8.GetBytes(JsonSerializer.Serialize(job)));
     }
 
     [Fact]

@@ -86,7 +86,7 @@ public class RabbitMQService
         var serializer = new BinarySerializer<EventTaskJob>();
         var channels = await Channels();
         var consumer = new AsyncEventingBasicConsumer(channels.Item1);
-        consumer.Received += async (_object, message) =>
+        consumer.Received += async (sender, message) =>
         {
             timerService.IncrementCount();
             // The body is copied into a pooled stream from the context's manager and rewound
