@@ -49,8 +49,7 @@ namespace Genie.ActorConsumer
             // The two ids are joined with a dot, so environment "e1" and tenant "t1" give "e1.t1".
             // This value also prefixes the producer name.
             string serviceRef = environmentId + "." + tenantId;
-            var context = new GenieContext(serviceRef);
-            return context;
+            return new GenieContext(serviceRef);
         }
 
         public static async Task Pulsar(GenieContext context, ILogger logger)

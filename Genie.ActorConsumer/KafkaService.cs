@@ -48,8 +48,7 @@ namespace Genie.ActorConsumer
             string environmentId = GenieContext.GetEnvironmentId();
             string tenantId = GenieContext.GetTenantId();
             string serviceRef = environmentId + "." + tenantId;
-            var context = new GenieContext(serviceRef);
-            return context;
+            return new GenieContext(serviceRef);
         }
 
         public static async Task Kafka(ConsumerConfig config, GenieContext context, ILogger logger, CancellationToken cancellationToken = default)
@@ -75,8 +74,8 @@ namespace Genie.ActorConsumer
                 // other error leaves the method, and the using declaration disposes the consumer.
                 while (!cts.Token.IsCancellationRequested)
                 {
-                    var x = consumer.Consume(cts.Token);
-                    var request = PartyRequest.Parser.ParseFrom(x.Message.Value);
+                    var consumed = consumer.Consume(cts.Token);
+                    var request = PartyRequest.Parser.ParseFrom(consumed.Message.Value);
 
                     var jobId = Party.GetPartyId(request);
                     var job = Party.MakeEventTaskJob(context.TenantId, jobId, DateTime.UtcNow);
@@ -101,17 +100,17 @@ namespace Genie.ActorConsumer
                     prod.Flush(cts.Token);
 
                     var baseRequest = new Types.BaseRequest(
-                        x.Message.Key,
-                        FSharpOption<TopicPartitionOffset>.Some(x.TopicPartitionOffset),
+                        consumed.Message.Key,
+                        FSharpOption<TopicPartitionOffset>.Some(consumed.TopicPartitionOffset),
                         false,
                         false,
                         DateTime.UnixEpoch,
                         DateTime.UnixEpoch);
-                    logger.LogInformation($"{ConsoleColor.Yellow}{DateTime.UtcNow}: party key: {ConsoleColor.DarkYellow}{x.Message.Key}{ConsoleColor.Yellow}{x.TopicPartitionOffset}");
+                    logger.LogInformation($"{ConsoleColor.Yellow}{DateTime.UtcNow}: party key: {ConsoleColor.DarkYellow}{consumed.Message.Key}{ConsoleColor.Yellow}{consumed.TopicPartitionOffset}");
                     // Committing after producing means a crash before this point makes the message
-                    // be read again on restart. Commit stores the offset that follows x's, so the
+                    // be read again on restart. Commit stores the offset that follows this message's, so the
                     // next consume starts at the following message.
-                    consumer.Commit(x);
+                    consumer.Commit(consumed);
                 }
             }
             catch (OperationCanceledException)

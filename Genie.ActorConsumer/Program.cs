@@ -12,7 +12,7 @@ Console.WriteLine($"{Console.ForegroundColor} [Main] {DateTime.UtcNow}");
 var populate = Populate.PopulateAll();
 
 // https://grpc.io/blog/grpc-on-http2/#runtime-pluggable-pipeline-hpack
-if (!(Environment.OSVersion.Platform == PlatformID.Win32NT))
+if (Environment.OSVersion.Platform != PlatformID.Win32NT)
     AppContext.SetSwitch("System.Net.Http.SocketsHttpHandler.Http2UnencryptedSupport", true);
 
 Console.WriteLine($"{Console.ForegroundColor} [Main] {DateTime.UtcNow}");

@@ -46,8 +46,7 @@ namespace Genie.ActorConsumer
             string environmentId = GenieContext.GetEnvironmentId();
             string tenantId = GenieContext.GetTenantId();
             string serviceRef = environmentId + "." + tenantId;
-            var context = new GenieContext(serviceRef);
-            return context;
+            return new GenieContext(serviceRef);
         }
 
         public static async Task Pulsar(GenieContext context, ILogger logger)

@@ -79,7 +79,7 @@ class Program
     }
 
 
-    internal static void MapEndpoints(Microsoft.AspNetCore.Builder.WebApplication app)
+    internal static void MapEndpoints(WebApplication app)
     {
         PartyEndpoints.Map(app);
     }

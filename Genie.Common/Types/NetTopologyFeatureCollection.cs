@@ -17,18 +17,16 @@ public record NetTopologyFeatureCollection
     /// <summary>
     /// Writes a single feature as a GeoJSON string, not the whole collection.
     /// </summary>
-    public static string Serialize(IFeature json)
+    public static string Serialize(IFeature feature)
     {
         var serializer = new GeoJsonWriter();
-        var cereal = serializer.Write(json);
-        return cereal;
+        return serializer.Write(feature);
     }
 
     public static Feature Deserialize(string s)
     {
         var serializer = new GeoJsonReader();
-        var feature = serializer.Read<Feature>(s);
-        return feature;
+        return serializer.Read<Feature>(s);
     }
 
     public Envelope? BoundingBox

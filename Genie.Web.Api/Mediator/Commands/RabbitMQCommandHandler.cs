@@ -54,7 +54,7 @@ public class RabbitMQCommandHandler(GenieContext genieContext) : BaseCommandHand
         }
 
         if (command.FireAndForget)
-            return await Task.FromResult(Unit.Value);
+            return Unit.Value;
 
         // An error result is reported before a timeout.
         if (result?.Status == EventTaskJobStatus.Errored)

@@ -17,9 +17,9 @@ public record NetTopologyFeatureCollection
 
     public Collection<IFeature> Features { get; set; }
 
-    public static string Serialize(IFeature json)
+    public static string Serialize(IFeature feature)
     {
-        return JsonSerializer.Serialize(json);
+        return JsonSerializer.Serialize(feature);
     }
 
 

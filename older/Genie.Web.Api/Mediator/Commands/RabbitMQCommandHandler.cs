@@ -24,13 +24,13 @@ public class RabbitMQCommandHandler() : BaseCommandHandler, IRequestHandler<Rabb
         var genieContext = new GenieContext();
         // Get may hand back an object used by an earlier request, so Reset clears its signals and
         // timer before Configure sets it up again.
-        var pool = command.GeniePool.Get();
+        var entry = command.GeniePool.Get();
 
         try
         {
             // set some context (signals, etc.)
-            pool.Reset();
-            await pool.Configure(command.SchemaBuilder, genieContext);
+            entry.Reset();
+            await entry.Configure(command.SchemaBuilder, genieContext);
 
             // Create request
             var request = new PartyBenchmarkRequest
@@ -43,8 +43,8 @@ public class RabbitMQCommandHandler() : BaseCommandHandler, IRequestHandler<Rabb
 
             // Run work through pipeline (we'll measure x of these)
             Log.LogTrace("Starting rabbit pipeline");
-            var messageId = await batch.Publish(pool, command.FireAndForget);
-            Log.LogTrace($"Sent com.valtetor.DevCommitLookup: {{messageId:{pool}}}", messageId);
+            var messageId = await batch.Publish(entry, command.FireAndForget);
+            Log.LogTrace($"Sent com.valtetor.DevCommitLookup: {{messageId:{entry}}}", messageId);
 
             // Get the result
             var result = batch.Completion.Wait(3000);
@@ -52,12 +52,12 @@ public class RabbitMQCommandHandler() : BaseCommandHandler, IRequestHandler<Rabb
             // the object goes back to the pool.
             if (!result)
             {
-                pool.ErrorSignal.WaitOne(3000);
+                entry.ErrorSignal.WaitOne(3000);
             }
         }
         finally
         {
-            command.GeniePool.Return(pool);
+            command.GeniePool.Return(entry);
         }
         return await Unit.Task;
     }
