@@ -79,14 +79,14 @@ public class RabbitMQServiceSingleThreaded
         // client lends it only while the callback runs, and the loop takes them in order.
         var messages = new ConcurrentQueue<byte[]>();
         // Starts at zero; each Release lets one Wait through, so no delivery's signal is lost.
-        var WaitHandle = new SemaphoreSlim(0);
+        var delivered = new SemaphoreSlim(0);
         
         // Does no processing itself, so the callback returns at once and all the work happens in
         // the loop below.
         async Task Message(object sender, BasicDeliverEventArgs ea)
         {
             messages.Enqueue(ea.Body.ToArray());
-            WaitHandle.Release();
+            delivered.Release();
         }
 
         context.GetVariable(context.ContextId, "RabbitMq.Pumps.EventJobs", out List<RabbitMQPump<byte[]>> pump_list);
@@ -109,7 +109,7 @@ public class RabbitMQServiceSingleThreaded
         while (true)
         {
             // Blocks the current thread until the callback signals a new delivery.
-            WaitHandle.Wait();
+            delivered.Wait();
             messages.TryDequeue(out var message);
             timerService.IncrementCount();
             var streamBuffer = new RecyclableMemoryStream(context.MemoryStreamManager); 
